@@ -152,8 +152,15 @@ namespace test
         {
             // Only http and https links are opened, so other feed values never reach
             // Process.Start.
-            if (addurl.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || addurl.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
-                System.Diagnostics.Process.Start(addurl);
+            try
+            {
+                if (addurl.StartsWith("http://", StringComparison.OrdinalIgnoreCase) || addurl.StartsWith("https://", StringComparison.OrdinalIgnoreCase))
+                    System.Diagnostics.Process.Start(addurl);
+            }
+            catch (Exception a)
+            {
+                MessageBox.Show(a.Message);
+            }
         }
     }
 }

@@ -113,9 +113,10 @@ namespace test
             this.kryptonCheckBox4.Checked = GlobalData.u2d;
             this.kryptonCheckBox5.Checked = GlobalData.l2r;
             // Both radios are cleared before one is checked, because their handlers run on every
-            // change, whether the radio is checked or unchecked.
+            // change, whether the radio is checked or unchecked; so the saved value is read first.
+            bool oscillate = GlobalData.oscillate;
             this.clr_osc();
-            if (GlobalData.oscillate)
+            if (oscillate)
             {
                 this.kryptonRadioButton3.Checked = true;
             }

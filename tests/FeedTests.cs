@@ -20,8 +20,9 @@ namespace test.Tests
             Form host = new Form();
             adpanel panel = new adpanel();
             host.Controls.Add(panel);
+            panel.panel1.Visible = false;
             host.Show();
-            Assert.True(Ui.Pump(() => panel.label1.Text != ""));
+            Ui.Loaded(panel);
             return panel;
         }
 

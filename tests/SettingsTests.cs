@@ -24,7 +24,7 @@ namespace test.Tests
         {
             Settings settings = new Settings();
             settings.Show();
-            Ui.Pump(300);
+            Ui.Loaded(settings);
             return settings;
         }
 
@@ -43,7 +43,7 @@ namespace test.Tests
                 GlobalData.objspeed = 12;
                 GlobalData.d2u = true;
                 GlobalData.l2r = GlobalData.r2l = GlobalData.u2d = false;
-                GlobalData.oscillate = true;
+                GlobalData.oscillate = false;
                 GlobalData.showstartup = false;
                 GlobalData.dir = direction.d2u;
                 Settings settings = Open();
@@ -52,16 +52,19 @@ namespace test.Tests
                 Label label = Ui.Field<Label>(settings, "kryptonLabel10");
                 CheckBox startup = Ui.Field<CheckBox>(settings, "kryptonCheckBox1");
                 RadioButton on = Ui.Field<RadioButton>(settings, "kryptonRadioButton3");
+                RadioButton off = Ui.Field<RadioButton>(settings, "kryptonRadioButton4");
                 Assert.Equal(7, count.Value);
                 Assert.Equal("7", label.Text);
                 Assert.Equal(12, speed.Value);
                 Assert.Equal(new[] { true, false, false, false }, Ticked(settings));
-                Assert.True(on.Checked);
+                Assert.True(off.Checked && !on.Checked && !GlobalData.oscillate);
                 Assert.False(startup.Checked);
 
                 Ui.Field<CheckBox>(settings, "kryptonCheckBox3").Checked = true;
                 Assert.True(GlobalData.r2l);
-                Ui.Field<RadioButton>(settings, "kryptonRadioButton4").PerformClick();
+                on.PerformClick();
+                Assert.True(GlobalData.oscillate);
+                off.PerformClick();
                 Assert.False(GlobalData.oscillate);
                 count.Value = 9;
                 Assert.Equal("9", label.Text);

@@ -26,6 +26,7 @@ namespace test.Tests
                     timer.Stop();
                     Ui.Call(main, "OnTrayIcon", null, left);
                     seen = Application.OpenForms.OfType<Settings>().ToList();
+                    Ui.Loaded(seen[0]);
                     seen[0].Close();
                 };
                 timer.Start();
@@ -35,6 +36,7 @@ namespace test.Tests
 
                 Ui.Click(main, "settingsToolStripMenuItem");
                 Settings window = Application.OpenForms.OfType<Settings>().Single();
+                Ui.Loaded(window);
                 Assert.True(window.Visible && !window.Modal);
                 window.Close();
 
@@ -58,6 +60,7 @@ namespace test.Tests
                 Ui.Click(main, "homePageToolStripMenuItem");
                 Settings settings = new Settings();
                 settings.Show();
+                Ui.Loaded(settings);
                 Ui.Field<TabControl>(settings, "tabControl1").SelectedIndex = 1;
                 foreach (string button in new[] { "help", "feedback", "homepage", "kryptonButton3", "kryptonButton8", "kryptonButton12" })
                 {

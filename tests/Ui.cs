@@ -57,7 +57,7 @@ namespace test.Tests
             System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 100 };
             timer.Tick += (s, e) =>
             {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm").ToArray())
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(f => f.GetType().Name == "MessageBoxForm" && !f.InvokeRequired).ToArray())
                 {
                     texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
                     box.Controls.OfType<Button>().First(b => b.Text == button || b.Text == "OK").PerformClick();
@@ -65,6 +65,20 @@ namespace test.Tests
             };
             timer.Start();
             return texts;
+        }
+
+        /// <summary>
+        /// Waits until the advert panel's update has shown its title and, where a test hid panel1
+        /// first, has shown it again at its end; under Mono the update may run on the worker thread.
+        /// </summary>
+        public static void Loaded(adpanel panel)
+        {
+            Assert.True(Pump(() => panel.label1.Text != "" && panel.panel1.Visible));
+        }
+
+        public static void Loaded(Settings settings)
+        {
+            Loaded(Field<adpanel>(settings, "adpanel1"));
         }
 
         public static T Field<T>(object owner, string name)

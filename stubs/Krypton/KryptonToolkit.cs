@@ -79,6 +79,12 @@ namespace ComponentFactory.Krypton.Toolkit
 
     public class KryptonPanel : Panel, ISupportInitialize
     {
+        /// <summary>A Krypton panel paints its palette's own background, not its parent's.</summary>
+        public KryptonPanel()
+        {
+            this.BackColor = SystemColors.Control;
+        }
+
         public PaletteBackStyle PanelBackStyle { get; set; }
 
         public void BeginInit()

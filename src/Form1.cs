@@ -43,6 +43,7 @@ namespace test
             {
                 bitmap = ResizeBitmap(bitmap, GlobalData.objsizex, GlobalData.objsizey);
                 zero = bitmap.GetHbitmap(Color.FromArgb(0));
+                bitmap.Dispose();
                 zero2 = Win32.SelectObject(memDc, zero);
                 Win32.Size newSize = new Win32.Size(GlobalData.objsizex, GlobalData.objsizey);
                 Win32.Point topPos = new Win32.Point(0, 0);
@@ -116,6 +117,7 @@ namespace test
 
         public Obj()
         {
+            Timer = 10;
             InitializeComponent();
         }
 
@@ -139,6 +141,7 @@ namespace test
             }
             Bitmap bitmap = Properties.Resources.bubble_trans;
             this.SetBitmap(bitmap, Convert.ToByte(127.5));
+            bitmap.Dispose();
         }
 
         private void Obj_Load(object sender, EventArgs e)

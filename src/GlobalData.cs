@@ -96,6 +96,21 @@ namespace test
 
     }
     /// <summary>
+    /// Lets the settings file name only GlobalD and the direction it holds, so reading the file
+    /// never builds an object of any other type.
+    /// </summary>
+    public sealed class GlobalDBinder : SerializationBinder
+    {
+        public override Type BindToType(string assemblyName, string typeName)
+        {
+            if (typeName == typeof(GlobalD).FullName)
+                return typeof(GlobalD);
+            if (typeName == typeof(direction).FullName)
+                return typeof(direction);
+            throw new SerializationException("The settings file holds an unknown type: " + typeName);
+        }
+    }
+    /// <summary>
     /// Live settings shared by all forms. The slower and supperlimit values hold the working-area
     /// bounds in pixels and are overwritten each time an Obj loads.
     /// </summary>

@@ -58,6 +58,7 @@ namespace test
 			try
 			{
 			BinaryFormatter deserializer = new BinaryFormatter();            
+			deserializer.Binder = new GlobalDBinder();
 			f1 = (GlobalD)deserializer.Deserialize(openFileStream);
 			}
 			finally
@@ -293,6 +294,7 @@ namespace test
 			{
 				f.Close();
 			 }
+			list.Clear();
 		}
 	
 		public void resizeall(int size)

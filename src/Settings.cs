@@ -274,6 +274,7 @@ namespace test
                 // the bar's end at 527.
                 GlobalData.objspeed = 5;
                 GlobalData.dir = direction.u2d;
+                this.dir = GlobalData.dir;
                 GlobalData.showstartup = true;
                 GlobalData.d2u = false;
                 GlobalData.l2r = true;

@@ -15,15 +15,15 @@ namespace test
         static bool downloadsucces = false;
         private delegate void process(adpanel t);
         /// <summary>
-        /// Both branches marshal through Invoke; on the UI thread Invoke runs the call directly,
-        /// and any failure, such as a panel with no handle, is swallowed there.
+        /// On a worker thread the feed is read there and update marshals only the panel's changes;
+        /// on the UI thread Invoke runs the call directly, and any failure, such as a panel with
+        /// no handle, is swallowed there.
         /// </summary>
         public static void update2(adpanel t)
         {
             if (t.InvokeRequired)
             {
-                process p = new process(update);
-                t.Invoke(p, new object[] { t });
+                update(t);
             }
             else
             {
@@ -120,6 +120,7 @@ namespace test
             // Reset here so the next call starts from failure again.
             downloadsucces = false;
 
+            t.Invoke((MethodInvoker)delegate
             {
                 t.panel2.Visible = true;
                 //set defaults
@@ -142,10 +143,10 @@ namespace test
                     t.label1.Click += new EventHandler(ad_Click);
                     t.pictureBox1.Click += new EventHandler(ad_Click);
                 }
-            }
 
-            t.panel1.Visible = true;
-            t.Visible = true;
+                t.panel1.Visible = true;
+                t.Visible = true;
+            });
         }
 
         private static void ad_Click(object sender, EventArgs e)

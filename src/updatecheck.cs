@@ -57,6 +57,8 @@ namespace test
                             }
                         }
                     }
+                    if (newVersion == null)
+                        throw new FormatException("The update feed holds no version.");
 
                 }
                 catch (Exception ex)
@@ -75,8 +77,6 @@ namespace test
 
 
                 Version localV = Assembly.GetExecutingAssembly().GetName().Version;
-                // Any Version compares greater than null, so a feed without a version tag reports
-                // up to date.
                 if (localV.CompareTo(newVersion) < 0) // test if local version is smaller then online version
                 {
                     String str = String.Format("New version found!\nYour version: {0}.\nNewest version: {1}. \nAdded in this version: {2}. ",localV, newVersion, about);

@@ -27,14 +27,13 @@ namespace test.Tests
                         GlobalData.u2d = flag == "u2d";
                         GlobalData.oscillate = oscillate;
                         GlobalData.objcount = 3;
-                        int first = Mainform.list.Count;
                         main.reinit();
-                        Assert.True(Ui.Pump(() => Mainform.list.Count == first + 3));
+                        Assert.True(Ui.Pump(() => Mainform.list.Count == 3));
                         Ui.Pump(200);
-                        List<Obj> bubbles = Mainform.list.GetRange(first, 3).Cast<Obj>().ToList();
+                        List<Obj> bubbles = Mainform.list.Cast<Obj>().ToList();
                         List<Point> start = bubbles.Select(b => b.Location).ToList();
                         Ui.Pump(300);
-                        Assert.Equal(first + 3, Mainform.list.Count);
+                        Assert.Equal(3, Mainform.list.Count);
                         bool drift = false;
                         for (int i = 0; i < 3; i++)
                         {
@@ -50,9 +49,9 @@ namespace test.Tests
                 List<Obj> old = Mainform.list.Cast<Obj>().ToList();
                 main.reinit();
                 Assert.All(old, b => Assert.True(b.IsDisposed));
-                Assert.True(Ui.Pump(() => Mainform.list.Count > old.Count));
+                Assert.True(Ui.Pump(() => Mainform.list.Count > 0));
                 main.resizeall(30);
-                Assert.Equal(new Size(30, 30), ((Obj)Mainform.list[old.Count]).Size);
+                Assert.Equal(new Size(30, 30), ((Obj)Mainform.list[0]).Size);
                 main.deleteall();
                 main.Dispose();
             });

@@ -3,6 +3,11 @@ using System.Collections.Generic;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using System.Threading.Tasks;
 using System.Windows.Forms;
 using Xunit;
 
@@ -55,6 +60,41 @@ namespace test.Tests
                 Assert.Equal("No Internet connection?", panel.label1.Text);
                 Assert.Equal("", panel.label2.Text);
                 Assert.False(panel.panel2.Visible);
+
+                // The panel's work reads the feed off the UI thread, which goes on meanwhile.
+                TcpListener proxy = new TcpListener(IPAddress.Loopback, 0);
+                proxy.Start();
+                int ticks = 0, held = -1;
+                Task.Run(() =>
+                {
+                    using (TcpClient client = proxy.AcceptTcpClient())
+                    {
+                        NetworkStream stream = client.GetStream();
+                        stream.Read(new byte[4096], 0, 4096);
+                        int at = ticks;
+                        Thread.Sleep(1000);
+                        held = ticks - at;
+                        byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.0 200 OK\r\n\r\n<appinfo><title>Slow</title></appinfo>");
+                        stream.Write(reply, 0, reply.Length);
+                    }
+                });
+                IWebProxy proxied = WebRequest.DefaultWebProxy;
+                WebRequest.DefaultWebProxy = new WebProxy("http://127.0.0.1:" + ((IPEndPoint)proxy.LocalEndpoint).Port);
+                System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+                timer.Tick += (s, e) => ticks++;
+                timer.Start();
+                try
+                {
+                    new Thread(() => Ui.Call(panel, "backgroundWorker1_DoWork", null, null)).Start();
+                    Assert.True(Ui.Pump(() => panel.label1.Text == "Slow"));
+                }
+                finally
+                {
+                    WebRequest.DefaultWebProxy = proxied;
+                    timer.Stop();
+                    proxy.Stop();
+                }
+                Assert.True(held > 0, "the UI stopped while the feed was read");
             });
         }
 

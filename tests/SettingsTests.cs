@@ -1,6 +1,8 @@
+using System;
 using System.Collections.Generic;
 using System.IO;
 using System.Linq;
+using System.Runtime.Serialization;
 using System.Runtime.Serialization.Formatters.Binary;
 using System.Windows.Forms;
 using Xunit;
@@ -140,7 +142,36 @@ namespace test.Tests
                 new Mainform().Dispose();
                 Assert.EndsWith("\n Please restart Bubbles at the desktop", Assert.Single(texts));
                 Assert.False(File.Exists(Ui.Settingsfile));
+
+                // A file that holds some other type is unreadable too: that type is never built.
+                using (Stream file = File.Create(Ui.Settingsfile))
+                {
+                    new BinaryFormatter().Serialize(file, new Other());
+                }
+                new Mainform().Dispose();
+                Assert.False(Other.Built);
+                Assert.Equal(2, texts.Count);
+                Assert.False(File.Exists(Ui.Settingsfile));
             });
+        }
+
+        [Serializable]
+        class Other : ISerializable
+        {
+            public static bool Built;
+
+            public Other()
+            {
+            }
+
+            Other(SerializationInfo info, StreamingContext context)
+            {
+                Built = true;
+            }
+
+            public void GetObjectData(SerializationInfo info, StreamingContext context)
+            {
+            }
         }
     }
 }

@@ -90,6 +90,9 @@ namespace test.Tests
             {
                 List<string> texts = Ui.Answer("No");
                 AlphaForm form = new AlphaForm();
+                // It loads as a bubble does, with no error box.
+                form.Show();
+                form.Location = Point.Empty;
                 Cursor.Position = new Point(form.Left + 50, form.Top + 270);
                 form.Send(0x84);
                 Assert.NotNull(form.BackgroundImage);

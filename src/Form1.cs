@@ -22,7 +22,7 @@ namespace test
         public Bitmap ResizeBitmap(Bitmap b, int nWidth, int nHeight)
         {
             Bitmap result = new Bitmap(nWidth, nHeight);
-            using (Graphics g = Graphics.FromImage((Image)result))
+            using (Graphics g = Graphics.FromImage(result))
             {
 
                 g.DrawImage(b, 0, 0, nWidth, nHeight);
@@ -37,31 +37,31 @@ namespace test
             }
             IntPtr screenDc = Win32.GetDC(IntPtr.Zero);
             IntPtr memDc = Win32.CreateCompatibleDC(screenDc);
-            IntPtr zero = IntPtr.Zero;
-            IntPtr zero2 = IntPtr.Zero;
+            IntPtr hBitmap = IntPtr.Zero;
+            IntPtr oldBitmap = IntPtr.Zero;
             try
             {
                 bitmap = ResizeBitmap(bitmap, GlobalData.objsizex, GlobalData.objsizey);
-                zero = bitmap.GetHbitmap(Color.FromArgb(0));
+                hBitmap = bitmap.GetHbitmap(Color.FromArgb(0));
                 bitmap.Dispose();
-                zero2 = Win32.SelectObject(memDc, zero);
+                oldBitmap = Win32.SelectObject(memDc, hBitmap);
                 Win32.Size newSize = new Win32.Size(GlobalData.objsizex, GlobalData.objsizey);
                 Win32.Point topPos = new Win32.Point(0, 0);
                 Win32.Point location = new Win32.Point(Left, Top);
-                Win32.BLENDFUNCTION bLENDFUNCTION = default(Win32.BLENDFUNCTION);
-                bLENDFUNCTION.BlendOp = 0;
-                bLENDFUNCTION.BlendFlags = 0;
-                bLENDFUNCTION.SourceConstantAlpha = opacity;
-                bLENDFUNCTION.AlphaFormat = 1;
-                Win32.UpdateLayeredWindow(Handle, screenDc, ref location, ref newSize, memDc, ref topPos, 0, ref bLENDFUNCTION, 2);
+                Win32.BLENDFUNCTION blend = default(Win32.BLENDFUNCTION);
+                blend.BlendOp = 0;
+                blend.BlendFlags = 0;
+                blend.SourceConstantAlpha = opacity;
+                blend.AlphaFormat = 1;
+                Win32.UpdateLayeredWindow(Handle, screenDc, ref location, ref newSize, memDc, ref topPos, 0, ref blend, 2);
             }
             finally
             {
                 Win32.ReleaseDC(IntPtr.Zero, screenDc);
-                if (zero != IntPtr.Zero)
+                if (hBitmap != IntPtr.Zero)
                 {
-                    Win32.SelectObject(memDc, zero2);
-                    Win32.DeleteObject(zero);
+                    Win32.SelectObject(memDc, oldBitmap);
+                    Win32.DeleteObject(hBitmap);
                 }
                 Win32.DeleteDC(memDc);
             }

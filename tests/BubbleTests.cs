@@ -5,7 +5,7 @@ using Xunit;
 
 namespace test.Tests
 {
-    /// <summary>J2: the bubble timer, the bubbles' own timers, and reinit, deleteall and resizeall.</summary>
+    /// <summary>The bubble timer, the bubbles' own timers, and reinit, deleteall and resizeall.</summary>
     public class BubbleTests
     {
         [Fact]

@@ -13,7 +13,7 @@ using Xunit;
 
 namespace test.Tests
 {
-    /// <summary>J7 the advert panel and J8 the update check, against feeds written to the stand-in's folder.</summary>
+    /// <summary>The advert panel and the update check, against feeds written to the stand-in's folder.</summary>
     public class FeedTests
     {
         static readonly string Feeds = Environment.GetEnvironmentVariable("FEEDS");

@@ -9,7 +9,7 @@ using Xunit;
 
 namespace test.Tests
 {
-    /// <summary>J6 the Settings dialog, and J3 the settings file it writes and Mainform reads.</summary>
+    /// <summary>The Settings dialog, and the settings file it writes and Mainform reads.</summary>
     public class SettingsTests
     {
         static readonly string[] Boxes = { "kryptonCheckBox2", "kryptonCheckBox3", "kryptonCheckBox4", "kryptonCheckBox5" };

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace test.Tests
 {
-    /// <summary>J1 start and J4 command line, through the built program as its users start it.</summary>
+    /// <summary>Start and the command line, through the built program as its users start it.</summary>
     public class StartTests
     {
         static int BubbleWindows()

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace test.Tests
 {
-    /// <summary>J5 the tray icon and its menu, J9 the links, J10 the per-pixel alpha form.</summary>
+    /// <summary>The tray icon and its menu, the links, and the per-pixel alpha form.</summary>
     public class TrayTests
     {
         [Fact]
